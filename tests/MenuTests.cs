@@ -1,25 +1,13 @@
-using System;
-using System.IO;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : Play
 {
-    // Until AltavexLevel is built, the host says that it couldn't load it.
-    static string Printed(string command)
-    {
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        Do(command);
-        Console.SetOut(console);
-        return output.ToString();
-    }
-
     [Fact]
     public void MainMenuPlaysShowsTipsAndQuits()
     {
-        Assert.Contains("AltavexLevel", Printed("click play"));
+        Do("click play");
+        Scene("AltavexLevel");
         Host.Start();
         Do("click tips");
         Scene("TipsMenu");
@@ -51,7 +39,8 @@ public class MenuTests : Play
     public void GameOverMenuRetriesAndQuits()
     {
         SceneManager.LoadScene("GameOverMenu");
-        Assert.Contains("AltavexLevel", Printed("click retry"));
+        Do("click retry");
+        Scene("AltavexLevel");
         SceneManager.LoadScene("GameOverMenu");
         Do("click quit", "click retry");
         Assert.True(SceneManager.quit);
