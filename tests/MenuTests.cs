@@ -6,8 +6,9 @@ public class MenuTests : Play
     [Fact]
     public void MainMenuPlaysShowsTipsAndQuits()
     {
-        Do("click play");
-        Scene("AltavexLevel");
+        string screen = Printed("click play", "show");
+        Assert.Contains("[AltavexLevel]\nGround (0, -4.5)\nPlayer (0, -3.5)\n", screen);
+        Assert.Contains("\ntimerTxt (0, 0) \"timerTxt\"\nloicLifeBar (0, 0) 2000\n", screen);
         Host.Start();
         Do("click tips");
         Scene("TipsMenu");

@@ -35,6 +35,16 @@ public abstract class Play
         Host.Run(new StringReader(string.Join("\n", commands)));
     }
 
+    protected static string Printed(params string[] commands)
+    {
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        Do(commands);
+        Console.SetOut(console);
+        return output.ToString();
+    }
+
     protected static GameObject Find(string name)
     {
         return SceneManager.objects.Find(o => o.name == name);
