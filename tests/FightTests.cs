@@ -75,11 +75,6 @@ public class FightTests : Play
         typeof(Loic).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Find("Loic").GetComponent<Loic>(), value);
     }
 
-    static GameObject[] Active(string tag)
-    {
-        return SceneManager.objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
-    }
-
     [Fact]
     public void TheChoiceCountsDownThenLoicWalksInAndAttacks()
     {

@@ -50,6 +50,11 @@ public abstract class Play
         return SceneManager.objects.Find(o => o.name == name);
     }
 
+    protected static GameObject[] Active(string tag)
+    {
+        return SceneManager.objects.FindAll(o => o.activeSelf && o.tag == tag).ToArray();
+    }
+
     protected static bool Shown(string name)
     {
         return Find(name).activeSelf;

@@ -20,11 +20,6 @@ public class PlayerTests : Play
         return Find("Player").GetComponent<Animator>().GetBool(flag);
     }
 
-    static GameObject[] Flying(string tag)
-    {
-        return SceneManager.objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
-    }
-
     [Fact]
     public void WalksTurnsAndJumpsUntilHeLands()
     {
@@ -75,9 +70,9 @@ public class PlayerTests : Play
     public void ShootsTheChosenBulletTheWayHeFacesUntilThePoolIsEmpty()
     {
         Do("press Space", "wait 0.02");
-        Assert.Empty(new[] { "CSSBullet", "HTMLBullet", "JavaBullet", "JSBullet", "PHPBullet" }.SelectMany(Flying));
+        Assert.Empty(new[] { "CSSBullet", "HTMLBullet", "JavaBullet", "JSBullet", "PHPBullet" }.SelectMany(Active));
         Do("press Q", "wait 0.7", "release Q", "press S", "wait 0.02", "press S", "wait 0.02", "press Mouse0", "wait 0.02");
-        GameObject bullet = Assert.Single(Flying("HTMLBullet"));
+        GameObject bullet = Assert.Single(Active("HTMLBullet"));
         Assert.Equal(-4.5f, bullet.transform.position.x, 3);
         Do("wait 0.5");
         Assert.Equal(-9.5f, bullet.transform.position.x, 3);
@@ -88,7 +83,7 @@ public class PlayerTests : Play
         {
             Do("press Space", "wait 0.02");
         }
-        Assert.Equal(15, Flying("HTMLBullet").Length);
-        Assert.All(Flying("HTMLBullet"), o => Assert.Equal(Vector2.right, o.GetComponent<HTMLBullet>().dir));
+        Assert.Equal(15, Active("HTMLBullet").Length);
+        Assert.All(Active("HTMLBullet"), o => Assert.Equal(Vector2.right, o.GetComponent<HTMLBullet>().dir));
     }
 }
