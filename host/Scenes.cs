@@ -189,9 +189,8 @@ public static class Scenes
     // A Text holds its own name until the code sets it.
     static Text NewText(string name, bool active)
     {
-        Text text = new GameObject(name).AddComponent<Text>();
+        Text text = New(name, 0, 0, "Untagged", active).AddComponent<Text>();
         text.text = name;
-        text.gameObject.SetActive(active);
         return text;
     }
 }
