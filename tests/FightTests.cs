@@ -162,6 +162,8 @@ public class FightTests : Play
         Assert.True(Loic.chooseNow);
         Assert.Contains(Problem(), Languages);
         Assert.Equal(1000, Bar("shieldBar"));
+        Do("wait 2");
+        Assert.Equal(12, Math.Abs(Find("Loic").transform.position.x));
     }
 
     [Fact]

@@ -40,11 +40,13 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void LandsOnAPlatformOnceTheFightShowsThem()
+    public void LandsOnAPlatformOnceTheFightShowsThemAndCannotJumpOffItMidAir()
     {
         Do("wait 10.5", "press UpArrow", "wait 0.4", "press Q", "wait 0.8", "release Q", "wait 1");
         Assert.Equal(-0.75f, PlayerAt.position.y);
         Assert.False(Animates("Jump"));
+        Do("release UpArrow", "press Q", "wait 0.8", "release Q", "press UpArrow", "wait 0.7");
+        Assert.Equal(-3.5f, PlayerAt.position.y);
     }
 
     [Fact]

@@ -153,7 +153,7 @@ public class Player : MonoBehaviour
             onMove = false;
         }
 
-        if (Input.GetKeyDown(KeyCode.UpArrow) || Input.GetKeyDown(KeyCode.Z))
+        if ((Input.GetKeyDown(KeyCode.UpArrow) || Input.GetKeyDown(KeyCode.Z)) && GetComponent<Rigidbody2D>().velocity.y == 0)
         {
            
 

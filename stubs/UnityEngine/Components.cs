@@ -23,6 +23,12 @@ namespace UnityEngine
     {
         internal float fallSpeed;
 
+        // Only gravity moves the body; it is nought while the body rests.
+        public Vector2 velocity
+        {
+            get { return new Vector2(0, -fallSpeed); }
+        }
+
         internal void Fall(List<Collider2D> colliders)
         {
             Collider2D own = gameObject.GetComponent<Collider2D>();

@@ -83,6 +83,11 @@ namespace UnityEngine
         {
             get { return gameObject.transform; }
         }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return gameObject.GetComponent<T>();
+        }
     }
 
     public class MonoBehaviour : Component
