@@ -150,6 +150,20 @@ public class FightTests : Play
         Scene("WinMenu");
     }
 
+    // Basic bullets that fly off behind Loic never come back to his pool of 10.
+    [Fact]
+    public void LoicFightsOnOnceAllHisBasicBulletsAreAway()
+    {
+        Fight(2);
+        Choose(Problem());
+        UntilFight();
+        ClimbPlatform();
+        Assert.DoesNotContain("Exception", Printed("wait 70"));
+        SetLoic("life", 0);
+        Do("wait 0.02");
+        Scene("WinMenu");
+    }
+
     [Fact]
     public void ABrokenShieldComesBackFullWithANewPhaseTenSecondsLater()
     {

@@ -519,7 +519,10 @@ public class Loic : MonoBehaviour
 		if (bFireRate >= 1.5f)
 		{
 			BasicBullet basicBulletInstance = basicPool.GetBasicBullet();
-			basicBulletInstance.transform.position = muzzle.position;
+			if (basicBulletInstance != null)
+			{
+				basicBulletInstance.transform.position = muzzle.position;
+			}
 			bFireRate = 0;
 		}
 	}
