@@ -25,7 +25,7 @@ public static class Scenes
 
     static void TipsMenuScene()
     {
-        TpisMenu menu = new GameObject("TpisMenu").AddComponent<TpisMenu>();
+        TipsMenu menu = new GameObject("TipsMenu").AddComponent<TipsMenu>();
         menu.inputs = NewButton("inputs");
         menu.lasers = NewButton("lasers");
         menu.choix = NewButton("choix");

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.SceneManagement;
 
-public class TpisMenu : MonoBehaviour 
+public class TipsMenu : MonoBehaviour 
 {
 	public Button inputs;
 	public Button lasers;
