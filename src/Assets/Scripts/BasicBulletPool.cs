@@ -17,7 +17,7 @@ public class BasicBulletPool : MonoBehaviour
 		
 		for (int i = 0; i < bulletPool; i ++)
 		{
-			basicInstance = (GameObject) Instantiate (basicPrefab);
+			basicInstance = Instantiate (basicPrefab);
 			basicBulletInstance.Add(basicInstance);
 			basicInstance.SetActive(false);
 		}
