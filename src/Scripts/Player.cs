@@ -326,7 +326,7 @@ public class Player : MonoBehaviour
 
     void UpdateTime()
     {
-        surviveTimerTxt.text = string.Empty + timeToSurvive;
+        surviveTimerTxt.text = timeToSurvive.ToString();
     }
 
     void AddTime( int newTimeValue)
@@ -338,7 +338,7 @@ public class Player : MonoBehaviour
 
     void UpdateShieldTime()
     {
-        shieldTimerTxt.text = string.Empty + shieldBonus;
+        shieldTimerTxt.text = shieldBonus.ToString();
     }
 
     void AddShieldTime(int newTimeValue)
@@ -351,7 +351,7 @@ public class Player : MonoBehaviour
 
     void UpdateDamageTime()
     {
-        damageTimerTxt.text = string.Empty + damageBonus;
+        damageTimerTxt.text = damageBonus.ToString();
     }
 
     void AddDamageTime(int newTimeValue)

@@ -503,7 +503,7 @@ public class Loic : MonoBehaviour
 	
 	void UpdateTime()
 	{
-		timerTxt.text = string.Empty + timeToChoose;
+		timerTxt.text = timeToChoose.ToString();
 	}
 	
 	void AddTime(int newTimeValue)
