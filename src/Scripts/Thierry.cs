@@ -47,9 +47,7 @@ public class Thierry : MonoBehaviour
             this.transform.Translate(0, -speed * Time.deltaTime, 0);
         }
 
-        Vector3 newPos = transform.position;
-
-        if( newPos.y <= spawnPoint.position.y)
+        if( transform.position.y <= spawnPoint.position.y)
         {
             goBack = false;
         }

@@ -190,9 +190,7 @@ public class Loic : MonoBehaviour
 				wall2.SetActive(false);
 				wall1.SetActive(true);
 				
-				Vector3 pos = transform.position;
-				
-				if (pos.x >= -9.21)
+				if (transform.position.x >= -9.21)
 				{
 					Laser.canActive = true;
 					ProtectLaser.canActive = true;
@@ -315,9 +313,7 @@ public class Loic : MonoBehaviour
 			{
 				transform.Translate(-speed * Time.deltaTime, 0, 0);
 				
-				Vector3 pos = transform.position;
-				
-				if (pos.x >= spLeft.position.x)
+				if (transform.position.x >= spLeft.position.x)
 				{
 					canMove = false;
 				}
@@ -327,9 +323,7 @@ public class Loic : MonoBehaviour
 			{
 				transform.Translate(speed * Time.deltaTime, 0, 0);
 				
-				Vector3 pos = transform.position;
-				
-				if (pos.x <= spRight.position.x)
+				if (transform.position.x <= spRight.position.x)
 				{
 					canMove = false;
 				}

@@ -36,9 +36,7 @@ public class ProtectLaser : MonoBehaviour
 		{
 			transform.Translate(speed * Time.deltaTime, 0, 0);
 			
-			Vector3 pos = transform.position;
-			
-			if (pos.x > wallLeft.transform.position.x)
+			if (transform.position.x > wallLeft.transform.position.x)
 			{
 				wallRight.SetActive(true);
 				wallLeft.SetActive(true);
@@ -49,9 +47,7 @@ public class ProtectLaser : MonoBehaviour
 		{
 			transform.Translate(-speed * Time.deltaTime, 0, 0);
 			
-			Vector3 pos = transform.position;
-			
-			if (pos.x > wallLeft.transform.position.x)
+			if (transform.position.x > wallLeft.transform.position.x)
 			{
 				wallRight.SetActive(true);
 				wallLeft.SetActive(true);
